@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Once the player is over 40 units away the camera jumps to the next target point, and about one
+/// jump in ten also sets screen mode 3.
+/// </summary>
+public class FreeCamera : MonoBehaviour {
+	private GameObject Player;
+	private GameObject Free,FreeCam;
+	private ChangeScreen Chance;
+	public float Value;
+
+	public int Degisken;
+
+	public GameObject[] Targets;
+	// Use this for initialization
+	void Start () 
+	{
+		Player    = GameObject.FindGameObjectWithTag("Player");
+		Chance    = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
+		GetComponent<Camera>().transform.position = new Vector3(Targets[0].transform.position.x,Targets[0].transform.position.y,Targets[0].transform.position.z);
+
+}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		transform.LookAt(Player.transform);
+		Value = Vector3.Distance(Player.transform.position,transform.position);
+	
+	if(Value>40f)
+		{	
+			Degisken++;
+			float Rastgele = Random.Range(0,10);
+			
+			if(Rastgele==5)
+			{
+				Chance.WhicScreen=3; 
+			}
+			
+			float Rot = Random.Range(0,20);
+			GetComponent<Camera>().transform.position = new Vector3(Targets[Degisken].transform.position.x,Targets[Degisken].transform.position.y,Targets[Degisken].transform.position.z); 
+			
+			GetComponent<Camera>().transform.eulerAngles = new Vector3(Targets[Degisken].transform.rotation.x+Rot,Targets[Degisken].transform.rotation.y+Rot,Targets[Degisken].transform.rotation.z+Rot); 
+		}
+		
+		// Degisken is raised before indexing and wraps only after reaching 5, so indices 1 to 5
+		// are used and Targets needs at least six entries.
+		if(Degisken>=5)
+		{
+			Degisken=0;
+		}	
+	}
+}
