@@ -360,9 +360,10 @@ namespace UnityEngine
             Input.down.Clear();
             Input.down.UnionWith(held);
             held.Clear();
-            foreach (var b in Live())
+            var behaviours = Live();
+            foreach (var b in behaviours)
                 if (!b.started && Runs(b)) { b.started = true; Call(b, "Awake"); Call(b, "Start"); }
-            foreach (var b in Live())
+            foreach (var b in behaviours)
                 if (b.started && Runs(b)) Call(b, "Update");
         }
 
