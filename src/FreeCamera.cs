@@ -41,7 +41,7 @@ public class FreeCamera : MonoBehaviour {
 			float Rot = Random.Range(0,20);
 			GetComponent<Camera>().transform.position = new Vector3(Targets[Degisken].transform.position.x,Targets[Degisken].transform.position.y,Targets[Degisken].transform.position.z); 
 			
-			GetComponent<Camera>().transform.eulerAngles = new Vector3(Targets[Degisken].transform.rotation.x+Rot,Targets[Degisken].transform.rotation.y+Rot,Targets[Degisken].transform.rotation.z+Rot); 
+			GetComponent<Camera>().transform.eulerAngles = new Vector3(Targets[Degisken].transform.eulerAngles.x+Rot,Targets[Degisken].transform.eulerAngles.y+Rot,Targets[Degisken].transform.eulerAngles.z+Rot); 
 		}
 		
 		// Degisken is raised before indexing and wraps only after reaching 5, so indices 1 to 5

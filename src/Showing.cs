@@ -58,7 +58,7 @@ private Image Fueling;
                 Levels = GameObject.FindGameObjectWithTag("Levels");
             }
         }
-        else if (Application.loadedLevelName != "Garage" || Application.loadedLevelName != "Start")
+        else if (Application.loadedLevelName != "Garage" && Application.loadedLevelName != "Start")
         {
             if (Fueling == null)
             {
@@ -106,9 +106,9 @@ private Image Fueling;
                 }
 
             }
-            else
+            else if (Application.loadedLevelName != "Start")
             {
-                // Outside the garage, banners show when exactly one of Loading and Paused is
+                // In a level, banners show when exactly one of Loading and Paused is
                 // active, and hide otherwise.
                 if (Loading.activeSelf != false && Paused.activeSelf != true)
                 {

@@ -46,6 +46,13 @@ namespace GoogleMobileAds.Api
             shown = false;
             Console.WriteLine($"Banner {position} {id} hidden");
         }
+
+        // Takes the banner off the screen for good.
+        public void Destroy()
+        {
+            Hide();
+            loaded = false;
+        }
     }
 
     public class InterstitialAd

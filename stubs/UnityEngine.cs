@@ -9,9 +9,12 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        // Set while a frame runs: as in Unity, what is destroyed then goes at the end of the frame.
+        internal static List<Object> doomed;
 
         public static void Destroy(Object obj)
         {
+            if (doomed != null) { doomed.Add(obj); return; }
             if (obj is GameObject go) foreach (var c in go.components) c.destroyed = true;
             obj.destroyed = true;
         }
@@ -61,7 +64,8 @@ namespace UnityEngine
         }
 
         public void SetActive(bool value) => active = value;
-        public bool activeSelf => active;
+        // As in Unity, a destroyed object can't be read.
+        public bool activeSelf => destroyed ? throw new NullReferenceException(name + " was destroyed") : active;
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
@@ -353,7 +357,7 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) => held.Add(key);
 
         // Runs one frame of the given length: Awake and Start once for each enabled MonoBehaviour of
-        // a live, active object that has not started, then Update for each.
+        // a live, active object that has not started, then Update for each; what is destroyed meanwhile goes at the end.
         public static void Frame(float seconds = 1f / 60f)
         {
             Time.deltaTime = seconds * Time.timeScale;
@@ -361,10 +365,20 @@ namespace UnityEngine
             Input.down.UnionWith(held);
             held.Clear();
             var behaviours = Live();
-            foreach (var b in behaviours)
-                if (!b.started && Runs(b)) { b.started = true; Call(b, "Awake"); Call(b, "Start"); }
-            foreach (var b in behaviours)
-                if (b.started && Runs(b)) Call(b, "Update");
+            Object.doomed = new List<Object>();
+            try
+            {
+                foreach (var b in behaviours)
+                    if (!b.started && Runs(b)) { b.started = true; Call(b, "Awake"); Call(b, "Start"); }
+                foreach (var b in behaviours)
+                    if (b.started && Runs(b)) Call(b, "Update");
+            }
+            finally
+            {
+                var doomed = Object.doomed;
+                Object.doomed = null;
+                doomed.ForEach(Object.Destroy);
+            }
         }
 
         // Starts the player anew: every object destroyed, saved values cleared, settings back to their defaults.

@@ -22,6 +22,12 @@ public class AdTests
             Play.Frames(1);
             Assert.Equal(shown, Banners(g.Ads));
         }
+
+        // The Start scene is neither the garage nor a level: Showing looks up no level objects there.
+        Application.LoadLevel("Start");
+        Scenes.Panel("Loading", "Loading");
+        Play.Frames(1);
+        Assert.False(g.Ads.Advertisement.activeSelf);
     }
 
     [Fact]
@@ -41,7 +47,14 @@ public class AdTests
         var first = Play.Garage();
         Application.LoadLevel("Garage");
         var second = Scenes.BuildGarage();
+        second.Ads.GetComponent<BannerTop>().reklamDurumu = second.Ads.GetComponent<BannerBottom>().reklamDurumu = true;
+        var screen = new System.IO.StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(screen);
         Play.Frames(1);
+        System.Console.SetOut(console);
+        // The copy's banners, shown for a frame, go with it.
+        Assert.Equal(2, screen.ToString().Split("hidden").Length - 1);
         Assert.True(second.Ads == null);
         Assert.False(first.Ads == null);
         Assert.True(Banners(first.Ads));
