@@ -7,7 +7,7 @@ using UnityEngine;
 public class FreeCamera : MonoBehaviour {
 	private GameObject Player;
 	private GameObject Free,FreeCam;
-	private ChangeScreen Chance;
+	private ChangeScreen Screen;
 	public float Value;
 
 	public int Degisken;
@@ -17,7 +17,7 @@ public class FreeCamera : MonoBehaviour {
 	void Start () 
 	{
 		Player    = GameObject.FindGameObjectWithTag("Player");
-		Chance    = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
+		Screen    = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
 		GetComponent<Camera>().transform.position = new Vector3(Targets[0].transform.position.x,Targets[0].transform.position.y,Targets[0].transform.position.z);
 
 }
@@ -35,7 +35,7 @@ public class FreeCamera : MonoBehaviour {
 			
 			if(Rastgele==5)
 			{
-				Chance.WhicScreen=3; 
+				Screen.WhicScreen=3; 
 			}
 			
 			float Rot = Random.Range(0,20);

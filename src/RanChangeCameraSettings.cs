@@ -7,7 +7,7 @@ public class RanChangeCameraSettings : MonoBehaviour {
 public int WhichCamera;
 public GameObject[] RandomCamera;
 private bool TimeBool;
-private ChangeScreen Chance;
+private ChangeScreen Screen;
 public float Times = 10f;
 	
 	void Start () 
@@ -17,7 +17,7 @@ public float Times = 10f;
 		RandomCamera[2].SetActive(false);
 		RandomCamera[3].SetActive(false);
 		TimeBool = true;
-	Chance = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
+	Screen = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
 	}
 	
 	
@@ -75,7 +75,7 @@ public float Times = 10f;
 		
 		if(Rastgele==5)
 		{
-			Chance.WhicScreen=4; 
+			Screen.WhicScreen=4; 
 		}
 		// The countdown always restarts at 10 seconds, whatever Times was set to in the inspector.
 		Times=10f;
