@@ -124,12 +124,12 @@ public class Artificial : MonoBehaviour {
     private void ControlSettings()
     {
         // The car's own height is used so only horizontal distance and heading count.
-        Vector3 NoktaKontol = new Vector3(
+        Vector3 NoktaKontrol = new Vector3(
             Noktalar[BulunduguNokta].position.x,
             gameObject.transform.position.y,
             Noktalar[BulunduguNokta].position.z);
 
-        Vector3 Kontrol = NoktaKontol - gameObject.transform.position; 
+        Vector3 Kontrol = NoktaKontrol - gameObject.transform.position; 
 
         // sqrMagnitude is compared with 0.5, so a waypoint counts as reached within about 0.71
         // units.

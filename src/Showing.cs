@@ -44,8 +44,8 @@ private Image Fueling;
         // references read as null after a load.
         Find();
         BannerShowAds();
-        InterstitialShowads();
-        IsthereInternet();
+        InterstitialShowAds();
+        IsThereInternet();
     }
 
     private void Find()
@@ -130,7 +130,7 @@ private Image Fueling;
     }
 
 
-    private void InterstitialShowads()
+    private void InterstitialShowAds()
     {
         if (Application.loadedLevelName != "Garage" && Application.loadedLevelName != "Start" && Internet != false)
         {
@@ -214,7 +214,7 @@ private Image Fueling;
 
     }
 
-    private void IsthereInternet()
+    private void IsThereInternet()
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
