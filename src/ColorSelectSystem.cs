@@ -61,7 +61,7 @@ public class ColorSelectSystem : MonoBehaviour {
    
         if (ColorBody == 1)
         {
-            Body.GetComponent<Renderer>().material.color = new Color(0, 0f, 0.2270291f, 01);
+            Body.GetComponent<Renderer>().material.color = new Color(0, 0f, 0.2270291f, 1);
 
 
         }

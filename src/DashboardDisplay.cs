@@ -29,7 +29,7 @@ public class DashboardDisplay : MonoBehaviour {
 		MphUIText.text = Player.Mph.ToString ("000");
 
 		// The speed needle turns one degree clockwise per km/h, so 90 km/h sits at -90 degrees.
-		KMHNeedle.transform.eulerAngles = new Vector3(KMHNeedle.transform.eulerAngles.x,KMHNeedle.transform.eulerAngles.y,-Player.Kmh*1);
+		KMHNeedle.transform.eulerAngles = new Vector3(KMHNeedle.transform.eulerAngles.x,KMHNeedle.transform.eulerAngles.y,-Player.Kmh);
 
 		// Revs come from the engine audio pitch. Pitch 0 points at -90 degrees, and each 1.0 of
 		// pitch adds 290 degrees clockwise.

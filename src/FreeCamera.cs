@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class FreeCamera : MonoBehaviour {
 	private GameObject Player;
-	private GameObject Free,FreeCam;
 	private ChangeScreen Screen;
 	public float Value;
 
@@ -18,7 +17,7 @@ public class FreeCamera : MonoBehaviour {
 	{
 		Player    = GameObject.FindGameObjectWithTag("Player");
 		Screen    = GameObject.FindGameObjectWithTag("Kameralar").GetComponent<ChangeScreen>();
-		GetComponent<Camera>().transform.position = new Vector3(Targets[0].transform.position.x,Targets[0].transform.position.y,Targets[0].transform.position.z);
+		transform.position = Targets[0].transform.position;
 
 }
 	
@@ -31,7 +30,7 @@ public class FreeCamera : MonoBehaviour {
 	if(Value>40f)
 		{	
 			Degisken++;
-			float Rastgele = Random.Range(0,10);
+			int Rastgele = Random.Range(0,10);
 			
 			if(Rastgele==5)
 			{
@@ -39,9 +38,9 @@ public class FreeCamera : MonoBehaviour {
 			}
 			
 			float Rot = Random.Range(0,20);
-			GetComponent<Camera>().transform.position = new Vector3(Targets[Degisken].transform.position.x,Targets[Degisken].transform.position.y,Targets[Degisken].transform.position.z); 
+			transform.position = Targets[Degisken].transform.position;
 			
-			GetComponent<Camera>().transform.eulerAngles = new Vector3(Targets[Degisken].transform.eulerAngles.x+Rot,Targets[Degisken].transform.eulerAngles.y+Rot,Targets[Degisken].transform.eulerAngles.z+Rot); 
+			transform.eulerAngles = new Vector3(Targets[Degisken].transform.eulerAngles.x+Rot,Targets[Degisken].transform.eulerAngles.y+Rot,Targets[Degisken].transform.eulerAngles.z+Rot); 
 		}
 		
 		// Degisken is raised before indexing and wraps only after reaching 5, so indices 1 to 5

@@ -59,7 +59,7 @@ public float Times = 10f;
 	{
 		if(TimeBool!=false)
 		{
-		Times=Times-Time.deltaTime*1f;
+		Times=Times-Time.deltaTime;
 		}
 		if(Times<0f)
 		{
@@ -71,7 +71,7 @@ public float Times = 10f;
 		// ten also sets screen mode 4.
 		WhichCamera = Random.Range(0,4);
 		
-		float Rastgele = Random.Range(0,10);
+		int Rastgele = Random.Range(0,10);
 		
 		if(Rastgele==5)
 		{
